@@ -1,0 +1,77 @@
+using UnityEngine;
+
+/// <summary>
+/// Blue shot for level 3, which has four colours; it reports to BubbleController3 and
+/// BubblesController3.
+/// </summary>
+[System.Serializable]
+public class BlueBubbleController3 : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+	}
+	
+	public virtual void Update ()
+	{
+	}
+	
+	public virtual void OnCollisionEnter (Collision/*UnityEngine.Collision*/ collisionObject)
+	{
+		var objectPos = new Vector3/*UnityEngine.Vector3*/();
+		Collider/*UnityEngine.Collider*/[] hitColliders;
+		// Colour check if Object matches
+		if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/)
+		{
+			objectPos = collisionObject.transform.position;
+			// Add stop to other Bubbles
+			hitColliders = Physics.OverlapSphere(objectPos, 1.0f/*1.0*/)/*UnityEngine.Physics.OverlapSphere(objectPos, 1.0)*/;
+			
+			PrefabController prefabController2 = null;
+			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
+			
+			// Drops the hit bubble: physics on, gravity on, pulled forward to depth 3.
+			collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
+			collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
+			collisionObject.transform.position = /*position*/new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
+			collisionObject.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+			// Removed at frame end, so scoring below still happens this frame.
+			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			var x = 0;
+			var bb = hitColliders;
+			var len_bb = bb.Length;
+			while (x < len_bb)
+			{
+				// The hit bubble is matched again here, so a single hit scores 10 and lowers
+				// blueObjects by one.
+				if (bb [x].gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/)
+				{
+					bb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
+					bb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
+					bb [x].transform.position = /*position*/new Vector3(bb [x].transform.position.x, bb [x].transform.position.y, 3);
+					bb [x].gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+					BubbleController3.score += 10;
+					// Keeps the shared count in step so BubbleController3 can tell when blue is
+					// gone.
+					BubblesController3.blueObjects--;
+				}
+				x++;
+			}
+		}
+		else if (collisionObject.gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Red"/*UnityEngine.GameObject.tag*/)
+		{
+			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			// Hitting yellow, green or red costs one life.
+			BubbleController3.lives--;
+		}
+		// Remove Dark Bubbles hit
+		else if (collisionObject.gameObject.tag == "BRed"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BBlue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BGreen"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BYellow"/*UnityEngine.GameObject.tag*/)
+			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+	}
+	// Destroy bubble when it goes off screen
+	
+	public virtual void OnBecameInvisible ()
+	{
+		// Shots leaving the view are removed.
+		Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+	}
+}

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaviour of a shot yellow bubble; scores only when the hit bubble has a yellow neighbour.
+/// </summary>
+[System.Serializable]
+public class YellowBubbleController : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+	}
+	
+	public virtual void Update ()
+	{
+	}
+	
+	public virtual void OnCollisionEnter (Collision/*UnityEngine.Collision*/ collisionObject)
+	{
+		// Colour check if Object matches
+		if (collisionObject.gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/)
+		{
+			// A bubble already falling has gravity on, so hitting it scores nothing.
+			if (collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity)
+				BubbleController.score += 0;
+			else
+			{
+				
+				var objectPos = collisionObject.transform.position;
+				// Add stop to other Bubbles
+				var hitColliders = Physics.OverlapSphere(objectPos, 1.2f)/*UnityEngine.Physics.OverlapSphere(objectPos, 1.2)*/;
+				
+				var x = 0;
+				var rb = hitColliders;
+				var len_rb = rb.Length;
+				while (x < len_rb)
+				{
+					// Check if there are other bubbles of same colour
+					if (rb [x].gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/)
+					{
+						collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
+						collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
+						collisionObject.transform.position = /*position*/new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
+						
+						rb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
+						rb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
+						rb [x].transform.position = /*position*/new Vector3(rb [x].transform.position.x, rb [x].transform.position.y, 3);
+						
+						// Repeated calls in the loop are harmless; the object is removed at frame
+						// end.
+						Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+						BubbleController.score += 10;
+					}
+					x++;
+				}
+			}
+		}
+		else if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Red"/*UnityEngine.GameObject.tag*/)
+		{
+			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			// Any other grid colour costs a life.
+			BubbleController.lives--;
+		}
+		// Remove Dark Bubbles hit
+		else if (collisionObject.gameObject.tag == "BRed"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BBlue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BGreen"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BYellow"/*UnityEngine.GameObject.tag*/)
+			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+	}
+	// Destroy bubble when it goes off screen
+	
+	public virtual void OnBecameInvisible ()
+	{
+		Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+	}
+}

@@ -1,0 +1,83 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class YellowBubbleController3 : MonoBehaviour
+{
+	public YellowBubbleController3()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnCollisionEnter(Collision collisionObject)
+	{
+		// The shot hits a same-coloured bubble: matching bubbles near the struck one fall and
+		// score points. Hitting a different colour destroys the shot and costs one life. Hitting a
+		// B-tagged object destroys the shot with no penalty.
+		if (collisionObject.gameObject.tag == "Yellow")
+		{
+			Vector3 position = collisionObject.transform.position;
+			// The overlap is collected before the struck bubble is moved. The struck bubble itself
+			// is in the result, so it is also scored and counted below.
+			Collider[] array = Physics.OverlapSphere(position, 1f);
+			PrefabController prefabController = null;
+			prefabController = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
+			collisionObject.rigidbody.isKinematic = false;
+			collisionObject.rigidbody.useGravity = true;
+			int z = 3;
+			Vector3 position2 = collisionObject.transform.position;
+			// Moving the bubble from the grid plane at z = 5 to z = 3 takes it out of line with
+			// the remaining rows as it falls. Its tag is unchanged.
+			position2.z = z;
+			collisionObject.transform.position = position2;
+			collisionObject.gameObject.renderer.material.color = Color.gray;
+			UnityEngine.Object.Destroy(gameObject);
+			Collider[] array2 = array;
+			foreach (Collider collider in array2)
+			{
+				if (collider.gameObject.tag == "Yellow")
+				{
+					collider.rigidbody.isKinematic = false;
+					collider.rigidbody.useGravity = true;
+					int z2 = 3;
+					Vector3 position3 = collider.transform.position;
+					position3.z = z2;
+					collider.transform.position = position3;
+					collider.gameObject.renderer.material.color = Color.gray;
+					// Each matching bubble in range adds 10 points and lowers the yellow count by
+					// one.
+					BubbleController3.score += 10;
+					BubblesController3.yellowObjects--;
+				}
+			}
+		}
+		else if (collisionObject.gameObject.tag == "Blue" || collisionObject.gameObject.tag == "Green" || collisionObject.gameObject.tag == "Red")
+		{
+			UnityEngine.Object.Destroy(gameObject);
+			BubbleController3.lives--;
+		}
+		else if (collisionObject.gameObject.tag == "BRed" || collisionObject.gameObject.tag == "BBlue" || collisionObject.gameObject.tag == "BGreen" || collisionObject.gameObject.tag == "BYellow")
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	/// <summary>
+	/// Removes the shot once it leaves every camera's view.
+	/// </summary>
+	public virtual void OnBecameInvisible()
+	{
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
