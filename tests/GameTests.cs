@@ -134,14 +134,6 @@ public class GameTests : IDisposable
 		Program.Start(scene);
 		MenuController.textbox = "Ann";
 		Run("frames 1");
-		level.SetScore(level.ClearScore);
-		Run("frames 1");
-		Assert.Equal(level.NextScene, Scene);
-		Assert.Equal(scene == 3 ? level.ClearScore : 0, PlayerPrefs.GetInt("0score"));
-
-		Program.Start(scene);
-		MenuController.textbox = "Ann";
-		Run("frames 1");
 		level.SetScore(level.StartScore + 30);
 		var target = Target(level);
 		for (var shot = 0; shot < level.StartLives; shot++)
@@ -149,6 +141,13 @@ public class GameTests : IDisposable
 		Assert.Equal(4, Scene);
 		Assert.Equal(level.StartScore + 30, PlayerPrefs.GetInt("0score"));
 		Assert.Equal("Ann", PlayerPrefs.GetString("0MyName"));
+
+		Program.Start(scene);
+		Run("frames 1");
+		level.SetScore(level.ClearScore);
+		Run("frames 1");
+		Assert.Equal(level.NextScene, Scene);
+		Assert.Equal(scene == 3 ? level.ClearScore : level.StartScore + 30, PlayerPrefs.GetInt("0score"));
 	}
 
 	[Theory]
