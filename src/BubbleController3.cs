@@ -31,7 +31,7 @@ public class BubbleController3 : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Retry key after lose (Same as Game(0))...
-		if (BubbleController.lives == 0)
+		if (lives == 0)
 		{
 			// Score is saved before the scene changes; saveScore zeroes or swaps score.
 			saveScore();
@@ -240,7 +240,7 @@ public class BubbleController3 : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		// The HUD shows this class's score and lives, while shots may update BubbleController's.
+		// The HUD shows this class's score and lives.
 		GUI.Label(new Rect(5, 140, 150, 20), "Score: " + score, scoresStyle);
 		GUI.Label(new Rect(5, 100, 150, 20), "Lives: " + lives, livesStyle);
 		GUI.Label(new Rect(5, 10, 150, 20), "Level 3", levelStyle);
