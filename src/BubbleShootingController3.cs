@@ -120,6 +120,7 @@ public class BubbleShootingController3 : MonoBehaviour
 				{
 					rigidbody3 = (Rigidbody)UnityEngine.Object.Instantiate(blueBubble, transform.position, transform.rotation);
 					rigidbody3.AddRelativeForce(Vector3.up * amountOfForce * (float)600);
+					GenerateColor();
 				}
 				else if (random == 4)
 				{

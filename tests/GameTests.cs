@@ -233,6 +233,10 @@ public class GameTests : IDisposable
 		Run("frames 20");
 		Assert.Contains(BubbleShootingController3.random, new[] { 3f, 4f });
 		Assert.Contains(PlayerColour, new[] { Color.blue, Color.yellow });
+		BubbleShootingController3.random = 3;
+		for (var shot = 0; shot < 20 && BubbleShootingController3.random == 3; shot++)
+			Run("press space");
+		Assert.NotEqual(3, BubbleShootingController3.random);
 	}
 
 	[Fact]
