@@ -44,7 +44,7 @@ public class BubbleShootingController3 : MonoBehaviour
 		random = UnityEngine.Random.Range(1, 5);
 	}
 
-	public virtual void FixedUpdate()
+	public virtual void Update()
 	{
 		if (Input.GetKey("space"))
 		{

@@ -26,7 +26,7 @@ public void GenerateColor(){
 	random = Random.Range(1, 4);
 }
 
-void FixedUpdate () {
+void Update () {
 	//force level
 	if(Input.GetKey("space") ){
 		// Charge grows by 1 per second held from 2.5; force is charge × 600.

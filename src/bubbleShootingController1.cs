@@ -21,7 +21,7 @@ public class BubbleShootingController1 : MonoBehaviour {
 	}
 	
 	
-	void FixedUpdate () {
+	void Update () {
 		//force level
 		if(Input.GetKey("space") ){
 			// Charge grows by 1 per second held, so a 2 second hold gives 4.5, then force 4.5 ×
