@@ -16,7 +16,7 @@ public class BlueBubbleController : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter( Collision collisionObject  ){
-		if(collisionObject.gameObject.tag=="Blue"){
+		if(collisionObject.gameObject.tag=="Blue" && !collisionObject.rigidbody.useGravity){
 			var position = collisionObject.transform.position;
 			// Radius 1 gathers the struck bubble and close blue neighbours before any of them
 			// move.

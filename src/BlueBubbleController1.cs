@@ -24,7 +24,7 @@ public class BlueBubbleController1 : MonoBehaviour {
 	}
 	
 	void  OnCollisionEnter ( Collision collisionObject  ){
-		if(collisionObject.gameObject.tag=="Blue"){
+		if(collisionObject.gameObject.tag=="Blue" && !collisionObject.rigidbody.useGravity){
 			var position = collisionObject.transform.position;
 			// Radius 1 reaches the next bubble in a row, which are 1.5 apart, only partly;
 			// neighbours are gathered here before anything moves.

@@ -20,7 +20,7 @@ public class BlueBubbleController3 : MonoBehaviour
 		var objectPos = new Vector3/*UnityEngine.Vector3*/();
 		Collider/*UnityEngine.Collider*/[] hitColliders;
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/)
+		if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/ && !collisionObject.rigidbody.useGravity)
 		{
 			objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles

@@ -22,7 +22,7 @@ public class GreenBubbleController : MonoBehaviour
 		var objectPos = new Vector3/*UnityEngine.Vector3*/();
 		Collider/*UnityEngine.Collider*/[] hitColliders;
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/)
+		if (collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/ && !collisionObject.rigidbody.useGravity)
 		{
 			objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles

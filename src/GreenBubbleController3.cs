@@ -20,10 +20,11 @@ public class GreenBubbleController3 : MonoBehaviour
 	/// The shot hits a same-coloured bubble: matching bubbles near the struck one fall and score
 	/// points. Hitting a different colour destroys the shot and costs one life. Hitting a B-tagged
 	/// object destroys the shot with no penalty.
+	/// A same-coloured bubble already falling has gravity on, so hitting it does nothing.
 	/// </summary>
 	public virtual void OnCollisionEnter(Collision collisionObject)
 	{
-		if (collisionObject.gameObject.tag == "Green")
+		if (collisionObject.gameObject.tag == "Green" && !collisionObject.rigidbody.useGravity)
 		{
 			Vector3 position = collisionObject.transform.position;
 			// The overlap is collected before the struck bubble is moved. The struck bubble itself

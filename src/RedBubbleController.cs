@@ -19,7 +19,7 @@ public class RedBubbleController : MonoBehaviour
 		var objectPos = new Vector3 /*UnityEngine.Vector3*/ ();
 		Collider /*UnityEngine.Collider*/ [] hitColliders;
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Red" /*UnityEngine.GameObject.tag*/)
+		if (collisionObject.gameObject.tag == "Red" /*UnityEngine.GameObject.tag*/ && !collisionObject.rigidbody.useGravity)
 		{
 			objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles

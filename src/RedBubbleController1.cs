@@ -14,7 +14,7 @@ public class RedBubbleController1 : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter(Collision collisionObject ){
-		if(collisionObject.gameObject.tag=="Red"){
+		if(collisionObject.gameObject.tag=="Red" && !collisionObject.rigidbody.useGravity){
 			var position = collisionObject.transform.position;
 			// Neighbours within radius 1 are collected first, including the struck bubble.
 			Collider[] nearbyCollider =Physics.OverlapSphere(position,1);

@@ -21,7 +21,8 @@ public class RedBubbleController3 : MonoBehaviour
 		// The shot hits a same-coloured bubble: matching bubbles near the struck one fall and
 		// score points. Hitting a different colour destroys the shot and costs one life. Hitting a
 		// B-tagged object destroys the shot with no penalty.
-		if (collisionObject.gameObject.tag == "Red")
+		// A same-coloured bubble already falling has gravity on, so hitting it does nothing.
+		if (collisionObject.gameObject.tag == "Red" && !collisionObject.rigidbody.useGravity)
 		{
 			Vector3 position = collisionObject.transform.position;
 			// The overlap is collected before the struck bubble is moved. The struck bubble itself

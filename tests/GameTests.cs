@@ -120,6 +120,12 @@ public class GameTests : IDisposable
 		Assert.All(dropped, b => Assert.True(b.transform.rigidbody.useGravity));
 		Assert.Equal(Colours[level.Colours[(int)level.Next() - 1]], PlayerColour);
 
+		level.Roll(Array.IndexOf(level.Colours, target.tag) + 1);
+		Run("press space");
+		GameObject.FindGameObjectWithTag("B" + target.tag).transform.position = target.transform.position;
+		Run("frames 1");
+		Assert.Equal(level.StartScore + 10 * dropped.Count, level.Score());
+
 		Run("press escape");
 		Assert.Equal(0, Scene);
 	}
