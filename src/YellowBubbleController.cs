@@ -35,7 +35,7 @@ public class YellowBubbleController : MonoBehaviour
 				while (x < len_rb)
 				{
 					// Check if there are other bubbles of same colour
-					if (rb [x].gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/)
+					if (rb [x].gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/ && rb [x].gameObject != collisionObject.gameObject)
 					{
 						collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
 						collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
