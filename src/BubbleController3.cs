@@ -138,7 +138,7 @@ public class BubbleController3 : MonoBehaviour
 		}
 		else if (BubblesController3.redObjects == 0)
 		{
-			if (BubbleShootingController3.random == 1)
+			if (BubbleShootingController3.random == 1 || (BubbleShootingController3.random == 4 && BubblesController3.yellowObjects == 0))
 			{
 				BubbleShootingController3 bubbleShootingController3_7 = null;
 				bubbleShootingController3_7 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));

@@ -207,7 +207,7 @@ public class BubbleShootingController3 : MonoBehaviour
 			}
 			else if (BubblesController3.redObjects == 0)
 			{
-				if (random == 1)
+				if (random == 1 || (random == 4 && BubblesController3.yellowObjects == 0))
 				{
 					GenerateColor();
 				}

@@ -243,6 +243,13 @@ public class GameTests : IDisposable
 		for (var shot = 0; shot < 20 && BubbleShootingController3.random == 3; shot++)
 			Run("press space");
 		Assert.NotEqual(3, BubbleShootingController3.random);
+
+		BubblesController3.greenObjects = 1;
+		BubblesController3.yellowObjects = 0;
+		BubbleShootingController3.random = 4;
+		Run("frames 20");
+		Assert.Contains(BubbleShootingController3.random, new[] { 2f, 3f });
+		Assert.Contains(PlayerColour, new[] { Color.green, Color.blue });
 	}
 
 	[Fact]
