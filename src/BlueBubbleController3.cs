@@ -15,27 +15,27 @@ public class BlueBubbleController3 : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter (Collision/*UnityEngine.Collision*/ collisionObject)
+	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
-		var objectPos = new Vector3/*UnityEngine.Vector3*/();
-		Collider/*UnityEngine.Collider*/[] hitColliders;
+		var objectPos = new Vector3();
+		Collider[] hitColliders;
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/ && !collisionObject.rigidbody.useGravity)
+		if (collisionObject.gameObject.tag == "Blue" && !collisionObject.rigidbody.useGravity)
 		{
 			objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles
-			hitColliders = Physics.OverlapSphere(objectPos, 1.0f/*1.0*/)/*UnityEngine.Physics.OverlapSphere(objectPos, 1.0)*/;
+			hitColliders = Physics.OverlapSphere(objectPos, 1.0f);
 			
 			PrefabController prefabController2 = null;
 			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
 			
 			// Drops the hit bubble: physics on, gravity on, pulled forward to depth 3.
-			collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-			collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-			collisionObject.transform.position = /*position*/new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
-			collisionObject.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+			collisionObject.rigidbody.isKinematic = false;
+			collisionObject.rigidbody.useGravity = true;
+			collisionObject.transform.position = new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
+			collisionObject.gameObject.renderer.material.color = Color.gray;
 			// Removed at frame end, so scoring below still happens this frame.
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			Destroy(this.gameObject);
 			var x = 0;
 			var bb = hitColliders;
 			var len_bb = bb.Length;
@@ -43,12 +43,12 @@ public class BlueBubbleController3 : MonoBehaviour
 			{
 				// The hit bubble is matched again here, so a single hit scores 10 and lowers
 				// blueObjects by one.
-				if (bb [x].gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/)
+				if (bb [x].gameObject.tag == "Blue")
 				{
-					bb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-					bb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-					bb [x].transform.position = /*position*/new Vector3(bb [x].transform.position.x, bb [x].transform.position.y, 3);
-					bb [x].gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+					bb [x].rigidbody.isKinematic = false;
+					bb [x].rigidbody.useGravity = true;
+					bb [x].transform.position = new Vector3(bb [x].transform.position.x, bb [x].transform.position.y, 3);
+					bb [x].gameObject.renderer.material.color = Color.gray;
 					BubbleController3.score += 10;
 					// Keeps the shared count in step so BubbleController3 can tell when blue is
 					// gone.
@@ -57,21 +57,21 @@ public class BlueBubbleController3 : MonoBehaviour
 				x++;
 			}
 		}
-		else if (collisionObject.gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Red"/*UnityEngine.GameObject.tag*/)
+		else if (collisionObject.gameObject.tag == "Yellow" || collisionObject.gameObject.tag == "Green" || collisionObject.gameObject.tag == "Red")
 		{
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			Destroy(this.gameObject);
 			// Hitting yellow, green or red costs one life.
 			BubbleController3.lives--;
 		}
 		// Remove Dark Bubbles hit
-		else if (collisionObject.gameObject.tag == "BRed"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BBlue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BGreen"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BYellow"/*UnityEngine.GameObject.tag*/)
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+		else if (collisionObject.gameObject.tag == "BRed" || collisionObject.gameObject.tag == "BBlue" || collisionObject.gameObject.tag == "BGreen" || collisionObject.gameObject.tag == "BYellow")
+			Destroy(this.gameObject);
 	}
 	// Destroy bubble when it goes off screen
 	
 	public virtual void OnBecameInvisible ()
 	{
 		// Shots leaving the view are removed.
-		Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+		Destroy(this.gameObject);
 	}
 }

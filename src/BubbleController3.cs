@@ -52,148 +52,148 @@ public class BubbleController3 : MonoBehaviour
 		if (BubblesController3.blueObjects != 0 && BubblesController3.redObjects != 0 && BubblesController3.greenObjects != 0 && BubblesController3.yellowObjects != 0)
 		{
 			if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 2)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+				this.gameObject.renderer.material.color = Color.green;
 			else if (BubbleShootingController3.random == 3)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+				this.gameObject.renderer.material.color = Color.blue;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.redObjects == 0 && BubblesController3.greenObjects == 0 && BubblesController3.yellowObjects == 0)
-			this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+			this.gameObject.renderer.material.color = Color.blue;
 		else if (BubblesController3.blueObjects == 0 && BubblesController3.greenObjects == 0 && BubblesController3.yellowObjects == 0)
-			this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+			this.gameObject.renderer.material.color = Color.red;
 		else if (BubblesController3.redObjects == 0 && BubblesController3.blueObjects == 0 && BubblesController3.yellowObjects == 0)
-			this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+			this.gameObject.renderer.material.color = Color.green;
 		else if (BubblesController3.redObjects == 0 && BubblesController3.blueObjects == 0 && BubblesController3.greenObjects == 0)
-			this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+			this.gameObject.renderer.material.color = Color.yellow;
 		else if (BubblesController3.redObjects == 0 && BubblesController3.greenObjects == 0)
 		{
 			if (BubbleShootingController3.random == 1 || BubbleShootingController3.random == 2)
 			{
 				BubbleShootingController3 bubbleShootingController3_2 = null;
 				// Needs an object tagged "Muzzle" holding BubbleShootingController3.
-				bubbleShootingController3_2 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_2 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				// Rerolls the shot colour; the tint updates on a later frame once random holds a
 				// colour that still exists.
 				bubbleShootingController3_2.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 3)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+				this.gameObject.renderer.material.color = Color.blue;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.blueObjects == 0 && BubblesController3.greenObjects == 0)
 		{
 			if (BubbleShootingController3.random == 3 || BubbleShootingController3.random == 2)
 			{
 				BubbleShootingController3 bubbleShootingController3_3 = null;
-				bubbleShootingController3_3 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_3 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_3.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.redObjects == 0 && BubblesController3.blueObjects == 0)
 		{
 			if (BubbleShootingController3.random == 1 || BubbleShootingController3.random == 3)
 			{
 				BubbleShootingController3 bubbleShootingController3_4 = null;
-				bubbleShootingController3_4 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_4 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_4.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 2)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+				this.gameObject.renderer.material.color = Color.green;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.blueObjects == 0 && BubblesController3.yellowObjects == 0)
 		{
 			if (BubbleShootingController3.random == 3 || BubbleShootingController3.random == 4)
 			{
 				BubbleShootingController3 bubbleShootingController3_5 = null;
-				bubbleShootingController3_5 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_5 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_5.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 2)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+				this.gameObject.renderer.material.color = Color.green;
 		}
 		else if (BubblesController3.greenObjects == 0 && BubblesController3.yellowObjects == 0)
 		{
 			if (BubbleShootingController3.random == 2 || BubbleShootingController3.random == 4)
 			{
 				BubbleShootingController3 bubbleShootingController3_6 = null;
-				bubbleShootingController3_6 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_6 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_6.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 3)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+				this.gameObject.renderer.material.color = Color.blue;
 		}
 		else if (BubblesController3.redObjects == 0)
 		{
 			if (BubbleShootingController3.random == 1 || (BubbleShootingController3.random == 4 && BubblesController3.yellowObjects == 0))
 			{
 				BubbleShootingController3 bubbleShootingController3_7 = null;
-				bubbleShootingController3_7 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_7 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_7.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 2)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+				this.gameObject.renderer.material.color = Color.green;
 			else if (BubbleShootingController3.random == 3)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+				this.gameObject.renderer.material.color = Color.blue;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.greenObjects == 0)
 		{
 			if (BubbleShootingController3.random == 2)
 			{
 				BubbleShootingController3 bubbleShootingController3_8 = null;
-				bubbleShootingController3_8 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_8 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_8.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 3)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+				this.gameObject.renderer.material.color = Color.blue;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.blueObjects == 0)
 		{
 			if (BubbleShootingController3.random == 3)
 			{
 				BubbleShootingController3 bubbleShootingController3_9 = null;
-				bubbleShootingController3_9 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_9 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_9.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 2)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+				this.gameObject.renderer.material.color = Color.green;
 			else if (BubbleShootingController3.random == 4)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.yellow;
+				this.gameObject.renderer.material.color = Color.yellow;
 		}
 		else if (BubblesController3.yellowObjects == 0)
 			if (BubbleShootingController3.random == 4)
 			{
 				BubbleShootingController3 bubbleShootingController3_10 = null;
-				bubbleShootingController3_10 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle"/*UnityEngine.GameObject.FindGameObjectWithTag("Muzzle")*/).GetComponent(typeof(BubbleShootingController3));
+				bubbleShootingController3_10 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				bubbleShootingController3_10.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.red;
+				this.gameObject.renderer.material.color = Color.red;
 			else if (BubbleShootingController3.random == 2)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.green;
+				this.gameObject.renderer.material.color = Color.green;
 			else if (BubbleShootingController3.random == 3)
-				this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.blue;
+				this.gameObject.renderer.material.color = Color.blue;
 	}
 	
 	/// <summary>

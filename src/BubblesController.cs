@@ -7,13 +7,13 @@ using UnityEngine;
 [System.Serializable]
 public class BubblesController : MonoBehaviour
 {
-	public Rigidbody/*UnityEngine.Rigidbody*/ redBubble;
+	public Rigidbody redBubble;
 	
-	public Rigidbody/*UnityEngine.Rigidbody*/ greenBubble;
+	public Rigidbody greenBubble;
 	
-	public Rigidbody/*UnityEngine.Rigidbody*/ blueBubble;
+	public Rigidbody blueBubble;
 	
-	private Rigidbody/*UnityEngine.Rigidbody*/ tempBubble;
+	private Rigidbody tempBubble;
     
 	/// <summary>
 	/// Whole seconds since startTime; Update uses it to gate the descent.
@@ -46,15 +46,15 @@ public class BubblesController : MonoBehaviour
 			{
 				// Range(1, 4) with ints excludes the upper bound, so random is 1, 2 or 3 and
 				// exactly one branch always runs.
-				random = (Random.Range(1, 4)/*UnityEngine.Random.Range(1, 4)*/);
+				random = Random.Range(1, 4);
 				if (random == 1)
 				{
 					// Columns are 1.5 units apart around this object's x; rows start at height 2
 					// and sit at depth 5. Example: x = -5, y = 0 gives (pos.x - 7.5, 2, 5).
-					tempBubble = (Rigidbody/*UnityEngine.Rigidbody*/)Instantiate(redBubble, new Vector3(this.transform.position.x + x * 1.5f, y + 2, 5), Quaternion.identity/*UnityEngine.Quaternion.identity*/);
+					tempBubble = (Rigidbody)Instantiate(redBubble, new Vector3(this.transform.position.x + x * 1.5f, y + 2, 5), Quaternion.identity);
 					// Parenting makes each bubble descend with this object when Update translates
 					// it.
-					tempBubble.transform.parent = /*parent*/this.transform;
+					tempBubble.transform.parent = this.transform;
 					PrefabController projectileController2 = null;
 					projectileController2 = (PrefabController)tempBubble.gameObject.GetComponent(typeof(PrefabController));
 					// Assumes every colour prefab carries a PrefabController; without one this
@@ -64,8 +64,8 @@ public class BubblesController : MonoBehaviour
 				}
 				else if (random == 2)
 				{
-					tempBubble = (Rigidbody/*UnityEngine.Rigidbody*/)Instantiate(greenBubble, new Vector3(this.transform.position.x + x * 1.5f, y + 2, 5), Quaternion.identity/*UnityEngine.Quaternion.identity*/);
-					tempBubble.transform.parent = /*parent*/this.transform;
+					tempBubble = (Rigidbody)Instantiate(greenBubble, new Vector3(this.transform.position.x + x * 1.5f, y + 2, 5), Quaternion.identity);
+					tempBubble.transform.parent = this.transform;
 					PrefabController projectileController3 = null;
 					projectileController3 = (PrefabController)tempBubble.gameObject.GetComponent(typeof(PrefabController));
 					projectileController3.indexX = x;
@@ -73,8 +73,8 @@ public class BubblesController : MonoBehaviour
 				}
 				else if (random == 3)
 				{
-					tempBubble = (Rigidbody/*UnityEngine.Rigidbody*/)Instantiate(blueBubble, new Vector3(this.transform.position.x + x * 1.5f, y + 2, 5), Quaternion.identity/*UnityEngine.Quaternion.identity*/);
-					tempBubble.transform.parent = /*parent*/this.transform;
+					tempBubble = (Rigidbody)Instantiate(blueBubble, new Vector3(this.transform.position.x + x * 1.5f, y + 2, 5), Quaternion.identity);
+					tempBubble.transform.parent = this.transform;
 					PrefabController projectileController4 = null;
 					projectileController4 = (PrefabController)tempBubble.gameObject.GetComponent(typeof(PrefabController));
 					projectileController4.indexX = x;
@@ -89,15 +89,15 @@ public class BubblesController : MonoBehaviour
 		GameObject[] blueObjects2 = null;
 		// The counts come from tags, so they include every object tagged this colour in the scene,
 		// not only this grid.
-		blueObjects2 = GameObject.FindGameObjectsWithTag("Blue"/*UnityEngine.GameObject.FindGameObjectsWithTag("Blue")*/);
+		blueObjects2 = GameObject.FindGameObjectsWithTag("Blue");
 		blueObjects = blueObjects2.Length;
 		
 		GameObject[] redObjects2 = null;
-		redObjects2 = GameObject.FindGameObjectsWithTag("Red"/*UnityEngine.GameObject.FindGameObjectsWithTag("Red")*/);
+		redObjects2 = GameObject.FindGameObjectsWithTag("Red");
 		redObjects = redObjects2.Length;
 		
 		GameObject[] greenObjects2 = null;
-		greenObjects2 = GameObject.FindGameObjectsWithTag("Green"/*UnityEngine.GameObject.FindGameObjectsWithTag("Green")*/);
+		greenObjects2 = GameObject.FindGameObjectsWithTag("Green");
 		greenObjects = greenObjects2.Length;
 	}
 	
@@ -108,11 +108,11 @@ public class BubblesController : MonoBehaviour
 		BubbleController bubbleController2 = null;
 		// Needs an object tagged "Player" with a BubbleController, every frame, or this line
 		// throws.
-		bubbleController2 = (BubbleController)GameObject.FindGameObjectWithTag("Player"/*UnityEngine.GameObject.FindGameObjectWithTag("Player")*/).GetComponent(typeof(BubbleController));
+		bubbleController2 = (BubbleController)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(BubbleController));
 		// Moves only while whole elapsed seconds are a multiple of 50, i.e. during seconds 0, 50,
 		// 100 and so on, at 1 unit per second.
 		if (nowTime % 50 == 0)
-		this.transform.Translate(/*UnityEngine.Vector3.down*/Vector3.down * 1f * Time.deltaTime/*UnityEngine.Time.deltaTime*/);
+		this.transform.Translate(Vector3.down * 1f * Time.deltaTime);
 		// Once the grid origin reaches -7.5 or below, the score is saved and scene 0 loads.
 		if (!(this.transform.position.y > -7.5f))
 		{

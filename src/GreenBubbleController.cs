@@ -17,29 +17,29 @@ public class GreenBubbleController : MonoBehaviour
 	/// <summary>
 	/// Only tags listed here do anything; any other contact leaves the shot alive.
 	/// </summary>
-	public virtual void OnCollisionEnter (Collision/*UnityEngine.Collision*/ collisionObject)
+	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
-		var objectPos = new Vector3/*UnityEngine.Vector3*/();
-		Collider/*UnityEngine.Collider*/[] hitColliders;
+		var objectPos = new Vector3();
+		Collider[] hitColliders;
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/ && !collisionObject.rigidbody.useGravity)
+		if (collisionObject.gameObject.tag == "Green" && !collisionObject.rigidbody.useGravity)
 		{
 			objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles
-			hitColliders = Physics.OverlapSphere(objectPos, 1.0f/*1.0*/)/*UnityEngine.Physics.OverlapSphere(objectPos, 1.0)*/;
+			hitColliders = Physics.OverlapSphere(objectPos, 1.0f);
 			
 			PrefabController prefabController2 = null;
 			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
 			
 			// Turning physics on with gravity lets the bubble fall out of the grid; moving it to
 			// depth 3 lifts it off the grid plane.
-			collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-			collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-			collisionObject.transform.position = /*position*/new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
+			collisionObject.rigidbody.isKinematic = false;
+			collisionObject.rigidbody.useGravity = true;
+			collisionObject.transform.position = new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
 			// Grey marks a dropped bubble.
-			collisionObject.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+			collisionObject.gameObject.renderer.material.color = Color.gray;
 			// Destroy takes effect at the end of the frame, so the loop below still runs.
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			Destroy(this.gameObject);
 			var x = 0;
 			var ba = hitColliders;
 			var len_ba = ba.Length;
@@ -47,12 +47,12 @@ public class GreenBubbleController : MonoBehaviour
 			{
 				// The hit bubble is tagged Green too, so it is scored and counted here as well:
 				// one lone hit gives 10 points.
-				if (ba [x].gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/)
+				if (ba [x].gameObject.tag == "Green")
 				{
-					ba [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-					ba [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-					ba [x].transform.position = /*position*/new Vector3(ba [x].transform.position.x, ba [x].transform.position.y, 3);
-					ba [x].gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+					ba [x].rigidbody.isKinematic = false;
+					ba [x].rigidbody.useGravity = true;
+					ba [x].transform.position = new Vector3(ba [x].transform.position.x, ba [x].transform.position.y, 3);
+					ba [x].gameObject.renderer.material.color = Color.gray;
 					// Points go into BubbleController's statics, not BubbleController3's.
 					BubbleController.score += 10;
 					BubblesController.greenObjects--;
@@ -60,21 +60,21 @@ public class GreenBubbleController : MonoBehaviour
 				x++;
 			}
 		}
-		else if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Red"/*UnityEngine.GameObject.tag*/)
+		else if (collisionObject.gameObject.tag == "Blue" || collisionObject.gameObject.tag == "Red")
 		{
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			Destroy(this.gameObject);
 			// A wrong colour costs one life and removes the shot.
 			BubbleController.lives--;
 		}
 		// Remove Dark Bubbles hit
-		else if (collisionObject.gameObject.tag == "BRed"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BBlue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BGreen"/*UnityEngine.GameObject.tag*/)
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+		else if (collisionObject.gameObject.tag == "BRed" || collisionObject.gameObject.tag == "BBlue" || collisionObject.gameObject.tag == "BGreen")
+			Destroy(this.gameObject);
 	}
 	// Destroy bubble when it goes off screen
 	
 	public virtual void OnBecameInvisible ()
 	{
 		// Shots that leave every camera are removed.
-		Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+		Destroy(this.gameObject);
 	}
 }

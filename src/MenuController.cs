@@ -61,7 +61,7 @@ public class MenuController : MonoBehaviour
 			Application.Quit();
 		
 		// Enter Name
-		if (Event.current.keyCode == (KeyCode.Return/*UnityEngine.KeyCode.Return*/))
+		if (Event.current.keyCode == KeyCode.Return)
 			OK = true;
 		else if (!OK)
 		{

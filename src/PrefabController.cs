@@ -24,6 +24,6 @@ public class PrefabController : MonoBehaviour
 		// Check if bubbles hit the "bottom"
 		if (!(this.transform.position.y > -5))
 			// Death sentence, Bubbles are black after they hit the "bottom" line
-			this.gameObject.renderer.material.color/*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.black;
+			this.gameObject.renderer.material.color = Color.black;
 	}
 }

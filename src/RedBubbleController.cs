@@ -14,28 +14,28 @@ public class RedBubbleController : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter (Collision /*UnityEngine.Collision*/collisionObject)
+	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
-		var objectPos = new Vector3 /*UnityEngine.Vector3*/ ();
-		Collider /*UnityEngine.Collider*/ [] hitColliders;
+		var objectPos = new Vector3 ();
+		Collider[] hitColliders;
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Red" /*UnityEngine.GameObject.tag*/ && !collisionObject.rigidbody.useGravity)
+		if (collisionObject.gameObject.tag == "Red" && !collisionObject.rigidbody.useGravity)
 		{
 			objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles
-			hitColliders = Physics.OverlapSphere (objectPos, 1.0f /*1.0*/)/*UnityEngine.Physics.OverlapSphere(objectPos, 1.0)*/;
+			hitColliders = Physics.OverlapSphere (objectPos, 1.0f);
 			
 			PrefabController prefabController2 = null;
 			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent (typeof(PrefabController));
 			
 			// Freed from kinematic control with gravity so it falls; depth 3 lifts it off the grid
 			// plane.
-			collisionObject.rigidbody /*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-			collisionObject.rigidbody /*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-			collisionObject.transform.position = /*position*/new Vector3 (collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
-			collisionObject.gameObject.renderer.material.color /*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+			collisionObject.rigidbody.isKinematic = false;
+			collisionObject.rigidbody.useGravity = true;
+			collisionObject.transform.position = new Vector3 (collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
+			collisionObject.gameObject.renderer.material.color = Color.gray;
 			// Removal happens at frame end, so the loop still runs.
-			Destroy /*UnityEngine.Object.Destroy*/ (this.gameObject);
+			Destroy (this.gameObject);
 			var x = 0;
 			var rb = hitColliders;
 			var len_rb = rb.Length;
@@ -43,33 +43,33 @@ public class RedBubbleController : MonoBehaviour
 			{
 				// The hit bubble is among these colliders, so it also earns 10 points and lowers
 				// redObjects.
-				if (rb [x].gameObject.tag == "Red" /*UnityEngine.GameObject.tag*/)
+				if (rb [x].gameObject.tag == "Red")
 				{
-					rb [x].rigidbody /*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-					rb [x].rigidbody /*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-					rb [x].transform.position = /*position*/new Vector3 (rb [x].transform.position.x, rb [x].transform.position.y, 3);
-					rb [x].gameObject.renderer.material.color /*UnityEngine.GameObject.renderer.material.color*/ = /*color*/Color.gray;
+					rb [x].rigidbody.isKinematic = false;
+					rb [x].rigidbody.useGravity = true;
+					rb [x].transform.position = new Vector3 (rb [x].transform.position.x, rb [x].transform.position.y, 3);
+					rb [x].gameObject.renderer.material.color = Color.gray;
 					BubbleController.score += 10;
 					BubblesController.redObjects--;
 				}
 				x++;
 			}
 		} 
-		else if (collisionObject.gameObject.tag == "Green" /*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Blue" /*UnityEngine.GameObject.tag*/)
+		else if (collisionObject.gameObject.tag == "Green" || collisionObject.gameObject.tag == "Blue")
 		{
-			Destroy /*UnityEngine.Object.Destroy*/ (this.gameObject);
+			Destroy (this.gameObject);
 			// Wrong colour: the shot is removed and one life is lost.
 			BubbleController.lives--;
 		}
 		// Remove Dark Bubbles hit
-		else if (collisionObject.gameObject.tag == "BRed" /*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BBlue" /*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BGreen" /*UnityEngine.GameObject.tag*/)
-			Destroy /*UnityEngine.Object.Destroy*/ (this.gameObject);
+		else if (collisionObject.gameObject.tag == "BRed" || collisionObject.gameObject.tag == "BBlue" || collisionObject.gameObject.tag == "BGreen")
+			Destroy (this.gameObject);
 	}
 	// Destroy bubble when it goes off screen
 	
 	public virtual void OnBecameInvisible ()
 	{
 		// Shots that leave the view are removed.
-		Destroy /*UnityEngine.Object.Destroy*/ (this.gameObject);
+		Destroy (this.gameObject);
 	}
 }

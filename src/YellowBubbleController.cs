@@ -14,20 +14,20 @@ public class YellowBubbleController : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter (Collision/*UnityEngine.Collision*/ collisionObject)
+	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
 		// Colour check if Object matches
-		if (collisionObject.gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/)
+		if (collisionObject.gameObject.tag == "Yellow")
 		{
 			// A bubble already falling has gravity on, so hitting it scores nothing.
-			if (collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity)
+			if (collisionObject.rigidbody.useGravity)
 				BubbleController.score += 0;
 			else
 			{
 				
 				var objectPos = collisionObject.transform.position;
 				// Add stop to other Bubbles
-				var hitColliders = Physics.OverlapSphere(objectPos, 1.2f)/*UnityEngine.Physics.OverlapSphere(objectPos, 1.2)*/;
+				var hitColliders = Physics.OverlapSphere(objectPos, 1.2f);
 				
 				var x = 0;
 				var rb = hitColliders;
@@ -35,39 +35,39 @@ public class YellowBubbleController : MonoBehaviour
 				while (x < len_rb)
 				{
 					// Check if there are other bubbles of same colour
-					if (rb [x].gameObject.tag == "Yellow"/*UnityEngine.GameObject.tag*/ && rb [x].gameObject != collisionObject.gameObject)
+					if (rb [x].gameObject.tag == "Yellow" && rb [x].gameObject != collisionObject.gameObject)
 					{
-						collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-						collisionObject.rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-						collisionObject.transform.position = /*position*/new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
+						collisionObject.rigidbody.isKinematic = false;
+						collisionObject.rigidbody.useGravity = true;
+						collisionObject.transform.position = new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
 						
-						rb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.isKinematic = false;
-						rb [x].rigidbody/*UnityEngine.GameObject.rigidbody*/.useGravity = true;
-						rb [x].transform.position = /*position*/new Vector3(rb [x].transform.position.x, rb [x].transform.position.y, 3);
+						rb [x].rigidbody.isKinematic = false;
+						rb [x].rigidbody.useGravity = true;
+						rb [x].transform.position = new Vector3(rb [x].transform.position.x, rb [x].transform.position.y, 3);
 						
 						// Repeated calls in the loop are harmless; the object is removed at frame
 						// end.
-						Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+						Destroy(this.gameObject);
 						BubbleController.score += 10;
 					}
 					x++;
 				}
 			}
 		}
-		else if (collisionObject.gameObject.tag == "Blue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Green"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "Red"/*UnityEngine.GameObject.tag*/)
+		else if (collisionObject.gameObject.tag == "Blue" || collisionObject.gameObject.tag == "Green" || collisionObject.gameObject.tag == "Red")
 		{
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+			Destroy(this.gameObject);
 			// Any other grid colour costs a life.
 			BubbleController.lives--;
 		}
 		// Remove Dark Bubbles hit
-		else if (collisionObject.gameObject.tag == "BRed"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BBlue"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BGreen"/*UnityEngine.GameObject.tag*/ || collisionObject.gameObject.tag == "BYellow"/*UnityEngine.GameObject.tag*/)
-			Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+		else if (collisionObject.gameObject.tag == "BRed" || collisionObject.gameObject.tag == "BBlue" || collisionObject.gameObject.tag == "BGreen" || collisionObject.gameObject.tag == "BYellow")
+			Destroy(this.gameObject);
 	}
 	// Destroy bubble when it goes off screen
 	
 	public virtual void OnBecameInvisible ()
 	{
-		Destroy/*UnityEngine.Object.Destroy*/(this.gameObject);
+		Destroy(this.gameObject);
 	}
 }
