@@ -41,8 +41,8 @@ public class BubblesController : MonoBehaviour
 		var y = 0;
 		while (y < 4)
 		{
-			var x = 0 - 5;
-			while (x < (7))
+			var x = -5;
+			while (x < 7)
 			{
 				// Range(1, 4) with ints excludes the upper bound, so random is 1, 2 or 3 and
 				// exactly one branch always runs.
@@ -80,9 +80,9 @@ public class BubblesController : MonoBehaviour
 					projectileController4.indexX = x;
 					projectileController4.indexY = y;
 				}
-				System.Threading.Interlocked.Increment(ref x);
+				x++;
 			}
-			System.Threading.Interlocked.Increment(ref y);
+			y++;
 		}
 		
 		// Records how many coloured objects are left
@@ -114,7 +114,7 @@ public class BubblesController : MonoBehaviour
 		if (nowTime % 50 == 0)
 		this.transform.Translate(Vector3.down * 1f * Time.deltaTime);
 		// Once the grid origin reaches -7.5 or below, the score is saved and scene 0 loads.
-		if (!(this.transform.position.y > -7.5f))
+		if (this.transform.position.y <= -7.5f)
 		{
 			// level over! save score and load next level
 			bubbleController2.saveScore();

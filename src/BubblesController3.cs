@@ -121,7 +121,7 @@ public class BubblesController3 : MonoBehaviour
 		}
 		// Restarts when the grid's y reaches -7.5 or lower. The score is saved before the scene
 		// reloads.
-		if (!(transform.position.y > -7.5f))
+		if (transform.position.y <= -7.5f)
 		{
 			bubbleController.saveScore();
 			Application.LoadLevel(0);

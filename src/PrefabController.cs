@@ -22,7 +22,7 @@ public class PrefabController : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Check if bubbles hit the "bottom"
-		if (!(this.transform.position.y > -5))
+		if (this.transform.position.y <= -5)
 			// Death sentence, Bubbles are black after they hit the "bottom" line
 			this.gameObject.renderer.material.color = Color.black;
 	}
