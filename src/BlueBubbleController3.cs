@@ -17,14 +17,12 @@ public class BlueBubbleController3 : MonoBehaviour
 	
 	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
-		var objectPos = new Vector3();
-		Collider[] hitColliders;
 		// Colour check if Object matches
 		if (collisionObject.gameObject.tag == "Blue" && !collisionObject.rigidbody.useGravity)
 		{
-			objectPos = collisionObject.transform.position;
+			var objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles
-			hitColliders = Physics.OverlapSphere(objectPos, 1.0f);
+			var hitColliders = Physics.OverlapSphere(objectPos, 1.0f);
 			
 			PrefabController prefabController2 = null;
 			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
@@ -37,18 +35,16 @@ public class BlueBubbleController3 : MonoBehaviour
 			// Removed at frame end, so scoring below still happens this frame.
 			Destroy(this.gameObject);
 			var x = 0;
-			var bb = hitColliders;
-			var len_bb = bb.Length;
-			while (x < len_bb)
+			while (x < hitColliders.Length)
 			{
 				// The hit bubble is matched again here, so a single hit scores 10 and lowers
 				// blueObjects by one.
-				if (bb [x].gameObject.tag == "Blue")
+				if (hitColliders[x].gameObject.tag == "Blue")
 				{
-					bb [x].rigidbody.isKinematic = false;
-					bb [x].rigidbody.useGravity = true;
-					bb [x].transform.position = new Vector3(bb [x].transform.position.x, bb [x].transform.position.y, 3);
-					bb [x].gameObject.renderer.material.color = Color.gray;
+					hitColliders[x].rigidbody.isKinematic = false;
+					hitColliders[x].rigidbody.useGravity = true;
+					hitColliders[x].transform.position = new Vector3(hitColliders[x].transform.position.x, hitColliders[x].transform.position.y, 3);
+					hitColliders[x].gameObject.renderer.material.color = Color.gray;
 					BubbleController3.score += 10;
 					// Keeps the shared count in step so BubbleController3 can tell when blue is
 					// gone.

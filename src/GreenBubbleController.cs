@@ -19,14 +19,12 @@ public class GreenBubbleController : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
-		var objectPos = new Vector3();
-		Collider[] hitColliders;
 		// Colour check if Object matches
 		if (collisionObject.gameObject.tag == "Green" && !collisionObject.rigidbody.useGravity)
 		{
-			objectPos = collisionObject.transform.position;
+			var objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles
-			hitColliders = Physics.OverlapSphere(objectPos, 1.0f);
+			var hitColliders = Physics.OverlapSphere(objectPos, 1.0f);
 			
 			PrefabController prefabController2 = null;
 			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
@@ -41,18 +39,16 @@ public class GreenBubbleController : MonoBehaviour
 			// Destroy takes effect at the end of the frame, so the loop below still runs.
 			Destroy(this.gameObject);
 			var x = 0;
-			var ba = hitColliders;
-			var len_ba = ba.Length;
-			while (x < len_ba)
+			while (x < hitColliders.Length)
 			{
 				// The hit bubble is tagged Green too, so it is scored and counted here as well:
 				// one lone hit gives 10 points.
-				if (ba [x].gameObject.tag == "Green")
+				if (hitColliders[x].gameObject.tag == "Green")
 				{
-					ba [x].rigidbody.isKinematic = false;
-					ba [x].rigidbody.useGravity = true;
-					ba [x].transform.position = new Vector3(ba [x].transform.position.x, ba [x].transform.position.y, 3);
-					ba [x].gameObject.renderer.material.color = Color.gray;
+					hitColliders[x].rigidbody.isKinematic = false;
+					hitColliders[x].rigidbody.useGravity = true;
+					hitColliders[x].transform.position = new Vector3(hitColliders[x].transform.position.x, hitColliders[x].transform.position.y, 3);
+					hitColliders[x].gameObject.renderer.material.color = Color.gray;
 					// Points go into BubbleController's statics, not BubbleController3's.
 					BubbleController.score += 10;
 					BubblesController.greenObjects--;

@@ -16,14 +16,12 @@ public class RedBubbleController : MonoBehaviour
 	
 	public virtual void OnCollisionEnter (Collision collisionObject)
 	{
-		var objectPos = new Vector3 ();
-		Collider[] hitColliders;
 		// Colour check if Object matches
 		if (collisionObject.gameObject.tag == "Red" && !collisionObject.rigidbody.useGravity)
 		{
-			objectPos = collisionObject.transform.position;
+			var objectPos = collisionObject.transform.position;
 			// Add stop to other Bubbles
-			hitColliders = Physics.OverlapSphere (objectPos, 1.0f);
+			var hitColliders = Physics.OverlapSphere (objectPos, 1.0f);
 			
 			PrefabController prefabController2 = null;
 			prefabController2 = (PrefabController)collisionObject.gameObject.GetComponent (typeof(PrefabController));
@@ -37,18 +35,16 @@ public class RedBubbleController : MonoBehaviour
 			// Removal happens at frame end, so the loop still runs.
 			Destroy (this.gameObject);
 			var x = 0;
-			var rb = hitColliders;
-			var len_rb = rb.Length;
-			while (x < len_rb)
+			while (x < hitColliders.Length)
 			{
 				// The hit bubble is among these colliders, so it also earns 10 points and lowers
 				// redObjects.
-				if (rb [x].gameObject.tag == "Red")
+				if (hitColliders[x].gameObject.tag == "Red")
 				{
-					rb [x].rigidbody.isKinematic = false;
-					rb [x].rigidbody.useGravity = true;
-					rb [x].transform.position = new Vector3 (rb [x].transform.position.x, rb [x].transform.position.y, 3);
-					rb [x].gameObject.renderer.material.color = Color.gray;
+					hitColliders[x].rigidbody.isKinematic = false;
+					hitColliders[x].rigidbody.useGravity = true;
+					hitColliders[x].transform.position = new Vector3 (hitColliders[x].transform.position.x, hitColliders[x].transform.position.y, 3);
+					hitColliders[x].gameObject.renderer.material.color = Color.gray;
 					BubbleController.score += 10;
 					BubblesController.redObjects--;
 				}

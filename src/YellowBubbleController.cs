@@ -30,20 +30,18 @@ public class YellowBubbleController : MonoBehaviour
 				var hitColliders = Physics.OverlapSphere(objectPos, 1.2f);
 				
 				var x = 0;
-				var rb = hitColliders;
-				var len_rb = rb.Length;
-				while (x < len_rb)
+				while (x < hitColliders.Length)
 				{
 					// Check if there are other bubbles of same colour
-					if (rb [x].gameObject.tag == "Yellow" && rb [x].gameObject != collisionObject.gameObject)
+					if (hitColliders[x].gameObject.tag == "Yellow" && hitColliders[x].gameObject != collisionObject.gameObject)
 					{
 						collisionObject.rigidbody.isKinematic = false;
 						collisionObject.rigidbody.useGravity = true;
 						collisionObject.transform.position = new Vector3(collisionObject.transform.position.x, collisionObject.transform.position.y, 3);
 						
-						rb [x].rigidbody.isKinematic = false;
-						rb [x].rigidbody.useGravity = true;
-						rb [x].transform.position = new Vector3(rb [x].transform.position.x, rb [x].transform.position.y, 3);
+						hitColliders[x].rigidbody.isKinematic = false;
+						hitColliders[x].rigidbody.useGravity = true;
+						hitColliders[x].transform.position = new Vector3(hitColliders[x].transform.position.x, hitColliders[x].transform.position.y, 3);
 						
 						// Repeated calls in the loop are harmless; the object is removed at frame
 						// end.
