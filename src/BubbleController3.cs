@@ -72,12 +72,11 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 1 || BubbleShootingController3.random == 2)
 			{
-				BubbleShootingController3 bubbleShootingController3_2 = null;
 				// Needs an object tagged "Muzzle" holding BubbleShootingController3.
-				bubbleShootingController3_2 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
 				// Rerolls the shot colour; the tint updates on a later frame once random holds a
 				// colour that still exists.
-				bubbleShootingController3_2.GenerateColor();
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 3)
 				this.gameObject.renderer.material.color = Color.blue;
@@ -88,9 +87,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 3 || BubbleShootingController3.random == 2)
 			{
-				BubbleShootingController3 bubbleShootingController3_3 = null;
-				bubbleShootingController3_3 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_3.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
 				this.gameObject.renderer.material.color = Color.red;
@@ -101,9 +99,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 1 || BubbleShootingController3.random == 3)
 			{
-				BubbleShootingController3 bubbleShootingController3_4 = null;
-				bubbleShootingController3_4 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_4.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 2)
 				this.gameObject.renderer.material.color = Color.green;
@@ -114,9 +111,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 3 || BubbleShootingController3.random == 4)
 			{
-				BubbleShootingController3 bubbleShootingController3_5 = null;
-				bubbleShootingController3_5 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_5.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
 				this.gameObject.renderer.material.color = Color.red;
@@ -127,9 +123,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 2 || BubbleShootingController3.random == 4)
 			{
-				BubbleShootingController3 bubbleShootingController3_6 = null;
-				bubbleShootingController3_6 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_6.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
 				this.gameObject.renderer.material.color = Color.red;
@@ -140,9 +135,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 1 || (BubbleShootingController3.random == 4 && BubblesController3.yellowObjects == 0))
 			{
-				BubbleShootingController3 bubbleShootingController3_7 = null;
-				bubbleShootingController3_7 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_7.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 2)
 				this.gameObject.renderer.material.color = Color.green;
@@ -155,9 +149,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 2)
 			{
-				BubbleShootingController3 bubbleShootingController3_8 = null;
-				bubbleShootingController3_8 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_8.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
 				this.gameObject.renderer.material.color = Color.red;
@@ -170,9 +163,8 @@ public class BubbleController3 : MonoBehaviour
 		{
 			if (BubbleShootingController3.random == 3)
 			{
-				BubbleShootingController3 bubbleShootingController3_9 = null;
-				bubbleShootingController3_9 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_9.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
 				this.gameObject.renderer.material.color = Color.red;
@@ -184,9 +176,8 @@ public class BubbleController3 : MonoBehaviour
 		else if (BubblesController3.yellowObjects == 0)
 			if (BubbleShootingController3.random == 4)
 			{
-				BubbleShootingController3 bubbleShootingController3_10 = null;
-				bubbleShootingController3_10 = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
-				bubbleShootingController3_10.GenerateColor();
+				BubbleShootingController3 launcher = (BubbleShootingController3)GameObject.FindGameObjectWithTag("Muzzle").GetComponent(typeof(BubbleShootingController3));
+				launcher.GenerateColor();
 			}
 			else if (BubbleShootingController3.random == 1)
 				this.gameObject.renderer.material.color = Color.red;
