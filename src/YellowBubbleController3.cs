@@ -27,29 +27,26 @@ public class YellowBubbleController3 : MonoBehaviour
 			Vector3 position = collisionObject.transform.position;
 			// The overlap is collected before the struck bubble is moved. The struck bubble itself
 			// is in the result, so it is also scored and counted below.
-			Collider[] array = Physics.OverlapSphere(position, 1f);
+			Collider[] hitColliders = Physics.OverlapSphere(position, 1f);
 			PrefabController prefabController = null;
 			prefabController = (PrefabController)collisionObject.gameObject.GetComponent(typeof(PrefabController));
 			collisionObject.rigidbody.isKinematic = false;
 			collisionObject.rigidbody.useGravity = true;
-			int z = 3;
 			Vector3 position2 = collisionObject.transform.position;
 			// Moving the bubble from the grid plane at z = 5 to z = 3 takes it out of line with
 			// the remaining rows as it falls. Its tag is unchanged.
-			position2.z = z;
+			position2.z = 3;
 			collisionObject.transform.position = position2;
 			collisionObject.gameObject.renderer.material.color = Color.gray;
 			UnityEngine.Object.Destroy(gameObject);
-			Collider[] array2 = array;
-			foreach (Collider collider in array2)
+			foreach (Collider collider in hitColliders)
 			{
 				if (collider.gameObject.tag == "Yellow")
 				{
 					collider.rigidbody.isKinematic = false;
 					collider.rigidbody.useGravity = true;
-					int z2 = 3;
 					Vector3 position3 = collider.transform.position;
-					position3.z = z2;
+					position3.z = 3;
 					collider.transform.position = position3;
 					collider.gameObject.renderer.material.color = Color.gray;
 					// Each matching bubble in range adds 10 points and lowers the yellow count by
