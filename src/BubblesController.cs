@@ -86,29 +86,22 @@ public class BubblesController : MonoBehaviour
 		}
 		
 		// Records how many coloured objects are left
-		GameObject[] blueObjects2 = null;
 		// The counts come from tags, so they include every object tagged this colour in the scene,
 		// not only this grid.
-		blueObjects2 = GameObject.FindGameObjectsWithTag("Blue");
-		blueObjects = blueObjects2.Length;
+		blueObjects = GameObject.FindGameObjectsWithTag("Blue").Length;
 		
-		GameObject[] redObjects2 = null;
-		redObjects2 = GameObject.FindGameObjectsWithTag("Red");
-		redObjects = redObjects2.Length;
+		redObjects = GameObject.FindGameObjectsWithTag("Red").Length;
 		
-		GameObject[] greenObjects2 = null;
-		greenObjects2 = GameObject.FindGameObjectsWithTag("Green");
-		greenObjects = greenObjects2.Length;
+		greenObjects = GameObject.FindGameObjectsWithTag("Green").Length;
 	}
 	
 	public virtual void Update ()
 	{
 		// limit grid down to a certain timeframe
 		nowTime = (int)(Time.time - startTime);
-		BubbleController bubbleController2 = null;
 		// Needs an object tagged "Player" with a BubbleController, every frame, or this line
 		// throws.
-		bubbleController2 = (BubbleController)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(BubbleController));
+		BubbleController bubbleController = (BubbleController)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(BubbleController));
 		// Moves only while whole elapsed seconds are a multiple of 50, i.e. during seconds 0, 50,
 		// 100 and so on, at 1 unit per second.
 		if (nowTime % 50 == 0)
@@ -117,7 +110,7 @@ public class BubblesController : MonoBehaviour
 		if (this.transform.position.y <= -7.5f)
 		{
 			// level over! save score and load next level
-			bubbleController2.saveScore();
+			bubbleController.saveScore();
 			Application.LoadLevel(0);
 		}
 	}

@@ -93,31 +93,22 @@ public class BubblesController3 : MonoBehaviour
 		}
 		// Counts by tag after spawning, so each prefab's tag decides which counter it adds to. Any
 		// other object in the scene with these tags is counted too.
-		GameObject[] gameObjects = null;
-		gameObjects = GameObject.FindGameObjectsWithTag("Blue");
-		blueObjects = gameObjects.Length;
-		GameObject[] gameObjects2 = null;
-		gameObjects2 = GameObject.FindGameObjectsWithTag("Red");
-		redObjects = gameObjects2.Length;
-		GameObject[] gameObjects3 = null;
-		gameObjects3 = GameObject.FindGameObjectsWithTag("Green");
-		greenObjects = gameObjects3.Length;
-		GameObject[] gameObjects4 = null;
-		gameObjects4 = GameObject.FindGameObjectsWithTag("Yellow");
-		yellowObjects = gameObjects4.Length;
+		blueObjects = GameObject.FindGameObjectsWithTag("Blue").Length;
+		redObjects = GameObject.FindGameObjectsWithTag("Red").Length;
+		greenObjects = GameObject.FindGameObjectsWithTag("Green").Length;
+		yellowObjects = GameObject.FindGameObjectsWithTag("Yellow").Length;
 	}
 
 	public virtual void Update()
 	{
 		// Whole seconds since startTime.
-		nowTime = (int)(Time.time - (float)startTime);
-		BubbleController3 bubbleController = null;
-		bubbleController = (BubbleController3)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(BubbleController3));
+		nowTime = (int)(Time.time - startTime);
+		BubbleController3 bubbleController = (BubbleController3)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(BubbleController3));
 		// True for every frame of seconds 0, 40, 80 and so on. The grid sinks 1 unit per second
 		// only during those seconds.
 		if (nowTime % 40 == 0)
 		{
-			transform.Translate(Vector3.down * (float)1 * Time.deltaTime);
+			transform.Translate(Vector3.down * 1 * Time.deltaTime);
 		}
 		// Restarts when the grid's y reaches -7.5 or lower. The score is saved before the scene
 		// reloads.
